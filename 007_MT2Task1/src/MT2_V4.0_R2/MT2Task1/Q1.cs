@@ -91,7 +91,7 @@ namespace MT2Q1
       });
     }
   }
-  class Q2
+  class Q1
   {
     static void Main(string[] args)
     {
