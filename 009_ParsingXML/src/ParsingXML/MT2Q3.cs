@@ -13,10 +13,8 @@ namespace MT2Q3 {
       return child;
     }
     private static void ShowQuery(IEnumerable<XElement> q) {
-      string temp;
       foreach (XElement elem in q) {
-        temp = (string)elem;
-        Console.Write("\n  {0}", temp);
+        Console.Write("\n  {0}", (string)elem);
       }
     }
 
